@@ -1,0 +1,8 @@
+namespace VALNEVIK.ARLive.API
+{
+    public enum ScopedValues
+    {
+        ProfitSplitDictionary,
+        ProfitSprit
+    }
+}
