@@ -6,6 +6,7 @@ using VALNEVIK.ARLive.QueryRepository.Utilities;
 using VALNEVIK.ARLive.ServiceBridge;
 using VALNEVIK.ARLive.Services;
 using VALNEVIK.Huxley.API.Core;
+using VALNEVIK.Huxley.API.Entities.ProfitSplit;
 using VALNEVIK.Huxley.Utilities.API;
 using System;
 using System.Collections.Generic;
@@ -25,14 +26,14 @@ namespace VALNEVIK.ARLive.CommonLedger
             contexttree.InitializeDefaultOperationTree(executionContext);
             // The split table is wrapped in Lazy, so the repository is only queried the first time
             // the value is read; later reads reuse the loaded result.
-            contexttree.SetScopedValue(ScopedValues.ProfitSplitDictionary, new Lazy<System.Collections.Generic.IDictionary<int, VALNEVIK.Huxley.API.Entities.ProfitSplit.IProfitSplit>>(() =>
+            contexttree.SetScopedValue(ScopedValues.ProfitSplitDictionary, new Lazy<IDictionary<int, IProfitSplit>>(() =>
             {
                 var repository = new ProfitSplitQueryRepository();
                 return repository.GetAll(executionContext);
             }));
             // Loaded lazily and separately from the full table, so reading one does not load the
             // other.
-            contexttree.SetScopedValue(ScopedValues.ProfitSprit, new Lazy<VALNEVIK.Huxley.API.Entities.ProfitSplit.IProfitSplit>(() =>
+            contexttree.SetScopedValue(ScopedValues.ProfitSprit, new Lazy<IProfitSplit>(() =>
             {
                 var repository = new ProfitSplitQueryRepository();
                 return repository.GetCurrentProfitSplit(executionContext);
